@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelEnemies : MonoBehaviour {
+
+	public int level;
+	public GameObject[] enemyPrefabs;
+}
