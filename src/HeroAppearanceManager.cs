@@ -1,5 +1,5 @@
 using UnityEngine;
-using System.Collections;
+using System.Collections.Generic;
 
 public class HeroAppearanceManager : MonoBehaviour
 {
@@ -8,9 +8,9 @@ public class HeroAppearanceManager : MonoBehaviour
 
     JSONObject heroAppearanceJSON;
 
-    public ArrayList outfitList = new ArrayList();
-    public ArrayList beardList = new ArrayList();
-    public ArrayList hoodList = new ArrayList();
+    public List<StoreItem> outfitList = new List<StoreItem>();
+    public List<StoreItem> beardList = new List<StoreItem>();
+    public List<StoreItem> hoodList = new List<StoreItem>();
 
     // Use this for initialization
     void Start()
