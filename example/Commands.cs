@@ -10,9 +10,10 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class Commands
+public class Commands : IDisposable
 {
     readonly TextWriter output;
+    readonly Application.LogCallback log;
     string lastLine;
     int repeats;
 
@@ -21,8 +22,11 @@ public class Commands
     {
         this.output = output;
         Scenes.Register();
-        Application.logMessageReceived += (message, stackTrace, type) => Write(message);
+        log = (message, stackTrace, type) => Write(message);
+        Application.logMessageReceived += log;
     }
+
+    public void Dispose() => Application.logMessageReceived -= log;
 
     void Write(string line)
     {
@@ -148,8 +152,11 @@ public class Commands
                     case TMP_Text t: parts.Add("\"" + t.text + "\""); break;
                     case Text t: parts.Add("\"" + t.text + "\""); break;
                     case InputField f: parts.Add("input \"" + f.text + "\""); break;
-                    case Image i when i.sprite != null: parts.Add("sprite " + i.sprite.name + (i.color.a < 1f ? " alpha " + i.color.a.ToString("0.00", CultureInfo.InvariantCulture) : "")); break;
-                    case Image i when i.fillAmount < 1f: parts.Add("filled " + i.fillAmount.ToString("0.00", CultureInfo.InvariantCulture)); break;
+                    case Image i:
+                        if (i.sprite != null) parts.Add("sprite " + i.sprite.name);
+                        if (i.fillAmount < 1f) parts.Add("filled " + i.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+                        if (i.color.a < 1f) parts.Add("alpha " + i.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+                        break;
                     case SpriteRenderer s when s.enabled && s.sprite != null: parts.Add("sprite " + s.sprite.name); break;
                     case SkinnedMeshRenderer r: parts.Add("mesh " + r.sharedMesh?.name + ", material " + r.material?.name); break;
                     case Button b: parts.Add(b.interactable ? "[button]" : "[button, locked]"); break;
@@ -157,7 +164,7 @@ public class Commands
                     case ParticleSystem ps when ps.enableEmission: parts.Add("emitting"); break;
                 }
             bool placed = !(go.transform is RectTransform)
-                && (go.transform.position != Vector3.zero || go.GetComponents<Component>().Any(c => !(c is MonoBehaviour || c is Transform)));
+                && (go.transform.localPosition != Vector3.zero || go.GetComponents<Component>().Any(c => !(c is MonoBehaviour || c is Transform)));
             if (placed) parts.Add("at " + go.transform.position + " turned " + go.transform.eulerAngles);
             if (parts.Count > 0) output.WriteLine("  " + go.name + ": " + string.Join(", ", parts));
         }

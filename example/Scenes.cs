@@ -265,7 +265,6 @@ public static class Scenes
         gm.cameraShake = camera.GetComponent<CameraShake>();
 
         GameObject player = Obj("Player", null, 0, 0, -2);
-        Hero(player);
         GameObject heroModel = Obj("HeroModel", player);
         heroModel.AddComponent<Animation>();
         heroModel.AddComponent<AnimationController>();
@@ -435,7 +434,7 @@ public static class Scenes
             slot.itemsManager = items;
             slot.countText = Tmp(name + "Count", button.gameObject);
             slot.imagePlaceHolder = Img(name + "Icon", button.gameObject);
-            slot.overlayActive = Img(name + "Overlay", button.gameObject, null, false);
+            slot.overlayActive = Img(name + "Overlay", button.gameObject, "slot-choosable", false);
             return slot;
         }
         slots.slot0 = panel.slot0 = Slot("Slot0", 0);
@@ -448,7 +447,9 @@ public static class Scenes
         panel.price = Ui("InfoPrice", info);
         panel.priceText = Tmp("InfoPriceText", panel.price);
         panel.amountText = Tmp("InfoAmount", info);
-        panel.buyButton = Btn("Buy", info, panel.Buy);
+        GameObject pages = Ui("Pages", canvas);
+        ItemsListManager list = pages.AddComponent<ItemsListManager>();
+        panel.buyButton = Btn("Buy", info, () => { panel.Buy(); list.Refresh(); });
         panel.equipButton = Btn("Equip", info, panel.Equip);
         Btn("Close", info, () =>
         {
@@ -457,8 +458,6 @@ public static class Scenes
             panel.slot1.ActiveChoosable(false);
         });
 
-        GameObject pages = Ui("Pages", canvas);
-        ItemsListManager list = pages.AddComponent<ItemsListManager>();
         foreach (var (type, title, count) in new[] { (StoreItem.OUTFIT, "Outfits", 3), (StoreItem.BEARD, "Beards", 2), (StoreItem.HOOD, "Hoods", 2), (StoreItem.ITEM, "Items", 2) })
         {
             GameObject page = Ui(title, pages);
