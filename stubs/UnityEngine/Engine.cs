@@ -14,10 +14,9 @@ namespace UnityEngine
         public static float deltaTime;
         public static float timeScale = 1f;
         public static float time;
-        public static int frameCount;
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Log, Exception }
 
     public static class Application
     {
@@ -106,7 +105,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight }
+    public enum TextAnchor { UpperLeft, UpperRight }
 
     public class GUIStyleState
     {

@@ -22,7 +22,7 @@ namespace UnityEngine
         /// <summary>The scene objects, depth first, in the order they were made.</summary>
         public static IEnumerable<GameObject> Objects => roots.ToList().SelectMany(Hierarchy);
 
-        public static IEnumerable<GameObject> Hierarchy(GameObject go)
+        internal static IEnumerable<GameObject> Hierarchy(GameObject go)
         {
             yield return go;
             foreach (Transform child in go.transform.children.ToList())
@@ -64,7 +64,6 @@ namespace UnityEngine
             float step = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
             Time.deltaTime = step * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
             Physics();
             List<MonoBehaviour> live = Live();
             foreach (MonoBehaviour b in live)
@@ -145,7 +144,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message method by name, as Unity does; an exception is logged and the frame goes on.</summary>
-        public static object Send(Component target, string message, params object[] args)
+        internal static object Send(Component target, string message, params object[] args)
         {
             Type type = target.GetType();
             if (!messages.TryGetValue((type, message), out MethodInfo method))

@@ -200,9 +200,6 @@ namespace UnityEngine
             Quaternion q = Quaternion.Euler(xAngle, yAngle, zAngle);
             rotation = relativeTo == Space.World ? q * rotation : rotation * q;
         }
-
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
     }
 
     public class RectTransform : Transform
