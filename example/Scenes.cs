@@ -406,7 +406,7 @@ public static class Scenes
     static Mesh SkyMesh()
     {
         Vector3[] v = { new Vector3(1, 0, 0), new Vector3(-1, 0, 0), new Vector3(0, 1, 0), new Vector3(0, -1, 0), new Vector3(0, 0, 1), new Vector3(0, 0, -1) };
-        Mesh mesh = new Mesh("SkySphere") { vertices = v.Select(p => p * 100).ToArray(), normals = v };
+        Mesh mesh = new Mesh("SkySphere") { normals = v };
         mesh.SetTriangles(new[] { 0, 2, 4, 4, 2, 1, 1, 2, 5, 5, 2, 0, 0, 4, 3, 4, 1, 3, 1, 5, 3, 5, 0, 3 }, 0);
         return mesh;
     }

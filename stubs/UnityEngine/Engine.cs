@@ -42,7 +42,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
@@ -160,7 +159,6 @@ namespace UnityEngine
 
     public class Mesh : Object
     {
-        public Vector3[] vertices = new Vector3[0];
         public Vector3[] normals = new Vector3[0];
         List<int[]> subMeshes = new List<int[]> { new int[0] };
 
@@ -177,7 +175,6 @@ namespace UnityEngine
 
         internal Mesh Copy() => new Mesh(name + " Instance")
         {
-            vertices = (Vector3[])vertices.Clone(),
             normals = (Vector3[])normals.Clone(),
             subMeshes = subMeshes.Select(t => (int[])t.Clone()).ToList(),
         };
@@ -219,14 +216,13 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool isTrigger;
-        public Vector3 center;
         public bool enabled { get => enabledState; set => enabledState = value; }
         internal virtual bool HasBounds => true;
         internal virtual Vector3 Size => Vector3.zero;
 
         internal bool Overlaps(Collider other)
         {
-            Vector3 d = transform.position + center - (other.transform.position + other.center);
+            Vector3 d = transform.position - other.transform.position;
             Vector3 s = (Size + other.Size) / 2f;
             return Math.Abs(d.x) <= s.x && Math.Abs(d.y) <= s.y && Math.Abs(d.z) <= s.z;
         }
