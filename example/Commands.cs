@@ -59,8 +59,7 @@ public class Commands : IDisposable
 
     void Frames(float seconds)
     {
-        float step = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
-        for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds / step)); i++) Host.Frame();
+        for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds / Host.FrameStep)); i++) Host.Frame();
         Settle();
     }
 

@@ -45,7 +45,7 @@ namespace UnityEngine
         public static GameObject Prefab(string name, params Type[] components)
         {
             makingPrefab = true;
-            try { return new GameObject(name, components) { isPrefab = true }; }
+            try { return new GameObject(name, components); }
             finally { makingPrefab = false; }
         }
 
@@ -58,11 +58,13 @@ namespace UnityEngine
             overlaps.Clear();
         }
 
+        /// <summary>A frame's length: 1/Application.targetFrameRate, else 1/60 s.</summary>
+        public static float FrameStep => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+
         /// <summary>One frame: triggers, Start, Update, coroutines, OnGUI, destroys, then a scene load (true if one loaded).</summary>
         public static bool Frame()
         {
-            float step = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
-            Time.deltaTime = step * Time.timeScale;
+            Time.deltaTime = FrameStep * Time.timeScale;
             Time.time += Time.deltaTime;
             Physics();
             List<MonoBehaviour> live = Live();

@@ -43,7 +43,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeState = true;
-        internal bool isPrefab;
         public string tag = "Untagged";
 
         public GameObject(string name = "New Game Object", params Type[] componentTypes)
@@ -57,7 +56,6 @@ namespace UnityEngine
 
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
-        public bool activeSelf => activeState;
         public bool activeInHierarchy => activeState && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
