@@ -16,7 +16,7 @@ public class FlyDemo : MonoBehaviour
     {
         time += Time.deltaTime;
 
-        float d = Mathf.Cos(time / Speed);
+        float d = Mathf.Cos(time * Speed);
         t.localPosition = new Vector3(0, 0, d * Height);
     }
 }

@@ -602,7 +602,7 @@ public class GameManager : MonoBehaviour {
         }
 
         enemyTimer += Time.deltaTime;
-        if (enemyTimer >= enemyTimeStart)
+        if (enemyTimer >= enemyTimeStart && mainIndex < gamePlanEnemies.Length)
         {
             // Lanes are drawn without replacement until all have been used, then the bag is
             // refilled.
@@ -615,9 +615,8 @@ public class GameManager : MonoBehaviour {
             int tRandomIndex = Random.Range(0, (int)temporaryStartPointsIndex.Count);
             int startPointIndex = (int)temporaryStartPointsIndex[tRandomIndex];
 
-            // Rerolls to avoid repeating the previous lane; with only one start point, or when the
-            // refilled bag holds only that lane, this loops forever.
-            while (startPointIndex == lastStartPointIndex) {
+            // Rerolls to avoid repeating the previous lane, unless the bag holds only that lane.
+            while (startPointIndex == lastStartPointIndex && temporaryStartPointsIndex.Count > 1) {
 
                 tRandomIndex = Random.Range(0, (int)temporaryStartPointsIndex.Count);
                 startPointIndex = (int)temporaryStartPointsIndex[tRandomIndex];
@@ -640,7 +639,7 @@ public class GameManager : MonoBehaviour {
             {
                 // An empty wave moves to the next one without spawning and without resetting the
                 // timer, so the next wave is checked on the following frame; past the last row,
-                // the index goes out of range.
+                // spawning stops.
                 mainIndex++;
                 waveText.text = "" + mainIndex;
             }

@@ -53,6 +53,8 @@ public class ItemInfoPanel : MonoBehaviour
         this.buyButton.gameObject.SetActive(false);
         this.equipButton.gameObject.SetActive(false);
         this.amountText.gameObject.SetActive(false);
+        slot0.ActiveChoosable(false);
+        slot1.ActiveChoosable(false);
 
         // Owned items show Equip; unowned priced items show Buy; free unowned items show neither
         // button.

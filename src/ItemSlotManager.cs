@@ -81,7 +81,7 @@ public class ItemSlotManager : MonoBehaviour
     /// </summary>
     public void UseItem()
     {
-        if (item.amount > 0)
+        if (item != null && item.amount > 0)
         {
             switch (item.id)
             {

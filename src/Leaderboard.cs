@@ -71,7 +71,7 @@ public class Leaderboard : MonoBehaviour
     }
     public void Refresh(LeaderboardTable table, string gamemode, int score)
     {
-        StartCoroutine(RefreshFromServer(table, gamemode, score));
+        StartCoroutine(RefreshFromServer(table, gamemode.ToLower(), score));
     }
     IEnumerator RefreshFromServer(LeaderboardTable table, string gamemode, int score)
     {

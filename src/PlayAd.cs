@@ -13,7 +13,7 @@ public class PlayAd : MonoBehaviour {
     }
     public void ShowRewardedAd()
     {
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", new ShowOptions() { resultCallback = HandleRewardedAdResult});
         }

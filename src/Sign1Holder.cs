@@ -8,6 +8,7 @@ public class Sign1Holder : MonoBehaviour
     public void AddSign(Sign_TOG sign)
     {
         sign1sprite.sprite = sign.GetComponent<SpriteRenderer>().sprite;
+        sign1sprite.gameObject.SetActive(true);
 
         this.sign1 = sign;
     }

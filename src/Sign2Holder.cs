@@ -9,6 +9,8 @@ public class Sign2Holder : MonoBehaviour
     {
         sign1sprite.sprite = sign1.GetComponent<SpriteRenderer>().sprite;
         sign2sprite.sprite = sign2.GetComponent<SpriteRenderer>().sprite;
+        sign1sprite.gameObject.SetActive(true);
+        sign2sprite.gameObject.SetActive(true);
 
         this.sign1 = sign1;
         this.sign2 = sign2;

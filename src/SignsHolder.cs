@@ -17,6 +17,7 @@ public class SignsHolder : MonoBehaviour
     public void AddSign(Sign_TOG sign1)
     {
         sign1sprite.sprite = sign1.GetComponent<SpriteRenderer>().sprite;
+        sign1sprite.enabled = true;
 
         this.sign1 = sign1;
     }
@@ -25,6 +26,7 @@ public class SignsHolder : MonoBehaviour
     {
         sign1sprite.sprite = sign1.GetComponent<SpriteRenderer>().sprite;
         sign2sprite.sprite = sign2.GetComponent<SpriteRenderer>().sprite;
+        sign1sprite.enabled = sign2sprite.enabled = true;
 
         this.sign1 = sign1;
         this.sign2 = sign2;
@@ -35,6 +37,7 @@ public class SignsHolder : MonoBehaviour
         sign1sprite.sprite = sign1.GetComponent<SpriteRenderer>().sprite;
         sign2sprite.sprite = sign2.GetComponent<SpriteRenderer>().sprite;
         sign3sprite.sprite = sign3.GetComponent<SpriteRenderer>().sprite;
+        sign1sprite.enabled = sign2sprite.enabled = sign3sprite.enabled = true;
 
         this.sign1 = sign1;
         this.sign2 = sign2;

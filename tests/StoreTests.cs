@@ -25,7 +25,8 @@ public class StoreTests
         Assert.False(Play.Shown("Slot0Icon"));
         Assert.Equal("{\"slot_0\":\"\",\"slot_1\":\"item-manna-regeneration\"}", PlayerPrefs.GetString("slots"));
 
-        play.Run("click Close", "click Outfit1", "click Buy");
+        play.Run("click Close", "click Item1", "click Outfit1", "click Slot0", "click Buy");
+        Assert.Equal("{\"slot_0\":\"\",\"slot_1\":\"item-manna-regeneration\"}", PlayerPrefs.GetString("slots"));
         Assert.Equal("700", Play.Text("Coins"));
         Assert.False(Play.Shown("Outfit1Price") || Play.Shown("InfoPrice") || Play.Shown("Buy"));
         play.Run("click Equip");

@@ -143,7 +143,7 @@ namespace UnityEngine.Advertisements
         /// <summary>What the next shown ad reports; Finished unless a test sets another.</summary>
         public static ShowResult nextResult = ShowResult.Finished;
 
-        public static bool IsReady() => true;
+        public static bool IsReady(string placementId = null) => true;
 
         public static void Show() => Debug.Log("Advertisement shown");
 
