@@ -45,7 +45,7 @@ public class Enemy_TOG : MonoBehaviour {
 
         // The model is spawned at this enemy's position and then parented, so it keeps that world
         // position under modelHolder.
-        GameObject model1 = Instantiate(model, transform.position, Quaternion.identity) as GameObject;
+        GameObject model1 = Instantiate(model, transform.position, Quaternion.identity);
 
         model1.transform.parent = modelHolder.transform;
 

@@ -203,7 +203,7 @@ public class GameManager : MonoBehaviour {
 
     public void useFirewall() {
 
-        GameObject firewall = Instantiate(firewallPrefab, firewallPlaceholder.transform.position, Quaternion.identity) as GameObject;
+        GameObject firewall = Instantiate(firewallPrefab, firewallPlaceholder.transform.position, Quaternion.identity);
 
         firewall.gameObject.transform.SetParent(firewallPlaceholder.transform);
 
@@ -214,7 +214,7 @@ public class GameManager : MonoBehaviour {
     public void useUlti() {
         ultiUse++;
 
-        GameObject ulti = Instantiate(ultiLevel1Prefab, levelPlane.transform.position, Quaternion.identity) as GameObject;
+        GameObject ulti = Instantiate(ultiLevel1Prefab, levelPlane.transform.position, Quaternion.identity);
 
         int ultiLvl = gameStatusSystem.GetSpellLevel("spell-ulti");
         // Each unlocked level strips one more sign from every enemy: level 0 strips one, and level
@@ -279,7 +279,7 @@ public class GameManager : MonoBehaviour {
         AnimationController ac = player.GetComponentInChildren<AnimationController>();
         ac.Cast(0);
 
-        GameObject ulti = Instantiate(slowmotionPrefab, player.transform.position, Quaternion.identity) as GameObject;
+        GameObject ulti = Instantiate(slowmotionPrefab, player.transform.position, Quaternion.identity);
         cameraShake.ShakeSoft(0.1f);
         // Applied at once so the effect starts in this frame; Update keeps it at 0.5 while the
         // timer runs.
@@ -291,7 +291,7 @@ public class GameManager : MonoBehaviour {
         spell1.Restart();
         AnimationController ac = player.GetComponentInChildren<AnimationController>();
         ac.Cast(1);
-        GameObject mannaRegeneration = Instantiate(mannaRegenerationPrefab, player.transform.position, Quaternion.identity) as GameObject;
+        GameObject mannaRegeneration = Instantiate(mannaRegenerationPrefab, player.transform.position, Quaternion.identity);
         cameraShake.ShakeSoft(0.2f);
     }
 
@@ -301,7 +301,7 @@ public class GameManager : MonoBehaviour {
 
         // The enemy walks from startPoints[i] to endPoints[i], so both arrays must have the same
         // length.
-        GameObject enemy = Instantiate(enemyPrefab, startPoints[lastStartPointIndex].position, Quaternion.identity) as GameObject;
+        GameObject enemy = Instantiate(enemyPrefab, startPoints[lastStartPointIndex].position, Quaternion.identity);
 
         Enemy_TOG enemy_toggle = enemy.GetComponent<Enemy_TOG>();
 
@@ -612,13 +612,13 @@ public class GameManager : MonoBehaviour {
                 }
             }
 
-            int tRandomIndex = Random.Range(0, (int)temporaryStartPointsIndex.Count);
+            int tRandomIndex = Random.Range(0, temporaryStartPointsIndex.Count);
             int startPointIndex = (int)temporaryStartPointsIndex[tRandomIndex];
 
             // Rerolls to avoid repeating the previous lane, unless the bag holds only that lane.
             while (startPointIndex == lastStartPointIndex && temporaryStartPointsIndex.Count > 1) {
 
-                tRandomIndex = Random.Range(0, (int)temporaryStartPointsIndex.Count);
+                tRandomIndex = Random.Range(0, temporaryStartPointsIndex.Count);
                 startPointIndex = (int)temporaryStartPointsIndex[tRandomIndex];
 
             }
@@ -716,7 +716,7 @@ public class GameManager : MonoBehaviour {
                 if (enemy_toggle.useSign(sign))
                 {
                     int randomDamageIndex = Random.Range(0, damagePrefabs.Length);
-                    GameObject attackObject = Instantiate(damagePrefabs[randomDamageIndex], enemy_toggle.transform.position, Quaternion.identity) as GameObject;
+                    GameObject attackObject = Instantiate(damagePrefabs[randomDamageIndex], enemy_toggle.transform.position, Quaternion.identity);
 
                     EffectSettings effectSettings = attackObject.GetComponentInChildren<EffectSettings>();
                     effectSettings.Target = enemy_toggle.gameObject;

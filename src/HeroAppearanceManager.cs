@@ -50,9 +50,9 @@ public class HeroAppearanceManager : MonoBehaviour
             // Defaults are shown but not saved; this fresh JSON is written only once SetStoreItem
             // is called.
             heroAppearanceJSON = new JSONObject();
-            HeroAppearance.SetHood(((StoreItem)hoodList[0]).meshModel, ((StoreItem)hoodList[0]).material);
-            HeroAppearance.SetBeard(((StoreItem)beardList[0]).meshModel, ((StoreItem)beardList[0]).material);
-            HeroAppearance.SetOutfit(((StoreItem)outfitList[0]).meshModel, ((StoreItem)outfitList[0]).material);
+            HeroAppearance.SetHood(hoodList[0].meshModel, hoodList[0].material);
+            HeroAppearance.SetBeard(beardList[0].meshModel, beardList[0].material);
+            HeroAppearance.SetOutfit(outfitList[0].meshModel, outfitList[0].material);
         }
     }
 
