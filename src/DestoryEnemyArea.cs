@@ -22,7 +22,7 @@ public class DestoryEnemyArea : MonoBehaviour
         // object is expected to carry Enemy_TOG.
         Enemy_TOG tag = other.gameObject.GetComponent <Enemy_TOG>(); 
 
-        GameObject go = Instantiate(hitPrefab, other.transform.position, Quaternion.identity);
+        Instantiate(hitPrefab, other.transform.position, Quaternion.identity);
 
       tag.removeAllSigns();
 

@@ -158,14 +158,13 @@ public class GameManager : MonoBehaviour {
             }
             leaderboard.Refresh(null, gamemode, points);
 
-            string eventGameover = "gameOver";
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             parameters.Add("points", points);
             // Reports the coins earned in this game only, not the running total.
             parameters.Add("coins", coins - coinsBefore);
             parameters.Add("spell_ulti", ultiUse);
             parameters.Add("spell_slowmotion", slowmotionUse);
-            Analytics.CustomEvent(eventGameover, parameters);
+            Analytics.CustomEvent("gameOver", parameters);
             
         AnimationController ac = player.GetComponentInChildren<AnimationController>();
         ac.Death(0);
@@ -214,7 +213,7 @@ public class GameManager : MonoBehaviour {
     public void useUlti() {
         ultiUse++;
 
-        GameObject ulti = Instantiate(ultiLevel1Prefab, levelPlane.transform.position, Quaternion.identity);
+        Instantiate(ultiLevel1Prefab, levelPlane.transform.position, Quaternion.identity);
 
         int ultiLvl = gameStatusSystem.GetSpellLevel("spell-ulti");
         // Each unlocked level strips one more sign from every enemy: level 0 strips one, and level
@@ -279,7 +278,7 @@ public class GameManager : MonoBehaviour {
         AnimationController ac = player.GetComponentInChildren<AnimationController>();
         ac.Cast(0);
 
-        GameObject ulti = Instantiate(slowmotionPrefab, player.transform.position, Quaternion.identity);
+        Instantiate(slowmotionPrefab, player.transform.position, Quaternion.identity);
         cameraShake.ShakeSoft(0.1f);
         // Applied at once so the effect starts in this frame; Update keeps it at 0.5 while the
         // timer runs.
@@ -291,21 +290,19 @@ public class GameManager : MonoBehaviour {
         spell1.Restart();
         AnimationController ac = player.GetComponentInChildren<AnimationController>();
         ac.Cast(1);
-        GameObject mannaRegeneration = Instantiate(mannaRegenerationPrefab, player.transform.position, Quaternion.identity);
+        Instantiate(mannaRegenerationPrefab, player.transform.position, Quaternion.identity);
         cameraShake.ShakeSoft(0.2f);
     }
 
     public void addNewEnemy(int level, int startPointIndex)
     {
-        int lastStartPointIndex = startPointIndex;
-
         // The enemy walks from startPoints[i] to endPoints[i], so both arrays must have the same
         // length.
-        GameObject enemy = Instantiate(enemyPrefab, startPoints[lastStartPointIndex].position, Quaternion.identity);
+        GameObject enemy = Instantiate(enemyPrefab, startPoints[startPointIndex].position, Quaternion.identity);
 
         Enemy_TOG enemy_toggle = enemy.GetComponent<Enemy_TOG>();
 
-        enemy_toggle.GetComponent<Walk>().waypoint[0] = endPoints[lastStartPointIndex];
+        enemy_toggle.GetComponent<Walk>().waypoint[0] = endPoints[startPointIndex];
 
 
         // Fresh copies per enemy, so removing a drawn sign only stops the same enemy from getting

@@ -29,8 +29,7 @@ public class GestureTest : MonoBehaviour
     style.alignment = TextAnchor.UpperRight;
     style.fontSize = h * 4 / 100;
     style.normal.textColor = new Color(1f, 0f, 0f, 1.0f);
-    string s = sign;
-    GUI.Label(r, s, style);
+    GUI.Label(r, sign, style);
   }
 
   void OnGestureRecognition(GestureRecognizer.Gesture g, GestureRecognizer.Result r)
