@@ -20,11 +20,11 @@ public class DestoryEnemyArea : MonoBehaviour
     {
         // Instantiate and removeAllSigns both run for every collider that enters, so each entering
         // object is expected to carry Enemy_TOG.
-        Enemy_TOG tag = other.gameObject.GetComponent <Enemy_TOG>(); 
+        Enemy_TOG enemy = other.gameObject.GetComponent <Enemy_TOG>(); 
 
         Instantiate(hitPrefab, other.transform.position, Quaternion.identity);
 
-      tag.removeAllSigns();
+      enemy.removeAllSigns();
 
     }
 }

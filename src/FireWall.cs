@@ -17,6 +17,6 @@ public class FireWall : MonoBehaviour {
     void OnTriggerEnter(Collider other)
     {
         // The lookup result is not used, so entering the trigger has no effect.
-        Enemy_TOG enemy_toggle = other.gameObject.GetComponent<Enemy_TOG>();
+        Enemy_TOG enemy = other.gameObject.GetComponent<Enemy_TOG>();
     }
 }

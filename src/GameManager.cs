@@ -222,23 +222,23 @@ public class GameManager : MonoBehaviour {
         {
             // Enemies are never removed from this list, so destroyed ones are still visited;
             // removeSign skips those with no signs left.
-            foreach (Enemy_TOG enemy_toggle in enemies)
+            foreach (Enemy_TOG enemy in enemies)
             {
-                enemy_toggle.removeSign();
+                enemy.removeSign();
             }
         }
         if (ultiLvl >= 1)
         {
-            foreach (Enemy_TOG enemy_toggle in enemies)
+            foreach (Enemy_TOG enemy in enemies)
             {
-                enemy_toggle.removeSign();
+                enemy.removeSign();
             }
         }
         if (ultiLvl >= 2)
         {
-            foreach (Enemy_TOG enemy_toggle in enemies)
+            foreach (Enemy_TOG enemy in enemies)
             {
-                enemy_toggle.removeSign();
+                enemy.removeSign();
             }
         }
         cameraShake.ShakeHard(0.3f);
@@ -298,11 +298,11 @@ public class GameManager : MonoBehaviour {
     {
         // The enemy walks from startPoints[i] to endPoints[i], so both arrays must have the same
         // length.
-        GameObject enemy = Instantiate(enemyPrefab, startPoints[startPointIndex].position, Quaternion.identity);
+        GameObject enemyObject = Instantiate(enemyPrefab, startPoints[startPointIndex].position, Quaternion.identity);
 
-        Enemy_TOG enemy_toggle = enemy.GetComponent<Enemy_TOG>();
+        Enemy_TOG enemy = enemyObject.GetComponent<Enemy_TOG>();
 
-        enemy_toggle.GetComponent<Walk>().waypoint[0] = endPoints[startPointIndex];
+        enemy.GetComponent<Walk>().waypoint[0] = endPoints[startPointIndex];
 
 
         // Fresh copies per enemy, so removing a drawn sign only stops the same enemy from getting
@@ -331,15 +331,15 @@ public class GameManager : MonoBehaviour {
         GameObject sign1 = null, sign2 = null, sign3 = null;
         // Level indexes levelEnemies directly, so it needs an entry for every level from 0 to 15.
         int randomEnemyModel = Random.Range(0, levelEnemies[level].enemyPrefabs.Length);
-        enemy_toggle.setModel(levelEnemies[level].enemyPrefabs[randomEnemyModel]);
+        enemy.setModel(levelEnemies[level].enemyPrefabs[randomEnemyModel]);
 
         if (level == 0)
         {
             sign1 = (GameObject)list1[Random.Range(0, list1.Count)];
             list1.Remove(sign1);
 
-            enemy_toggle.addSign(sign1);
-            enemy_toggle.coins = 1;
+            enemy.addSign(sign1);
+            enemy.coins = 1;
 
         }
         else if (level == 1)
@@ -347,9 +347,9 @@ public class GameManager : MonoBehaviour {
             sign1 = (GameObject)list1[Random.Range(0, list1.Count)];
             list1.Remove(sign1);
 
-            enemy_toggle.addSign(sign1);
-            enemy_toggle.coins = 1;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.7f;
+            enemy.addSign(sign1);
+            enemy.coins = 1;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.7f;
 
         }
 
@@ -360,8 +360,8 @@ public class GameManager : MonoBehaviour {
             sign1 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign1);
 
-            enemy_toggle.addSign(sign1);
-            enemy_toggle.coins = 1;
+            enemy.addSign(sign1);
+            enemy.coins = 1;
 
         }
 
@@ -370,9 +370,9 @@ public class GameManager : MonoBehaviour {
             sign1 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign1);
 
-            enemy_toggle.addSign(sign1);
-            enemy_toggle.coins = 1;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.7f;
+            enemy.addSign(sign1);
+            enemy.coins = 1;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.7f;
 
         }
 
@@ -386,8 +386,8 @@ public class GameManager : MonoBehaviour {
             sign2 = (GameObject)list1[Random.Range(0, list1.Count)];
             list1.Remove(sign2);
 
-            enemy_toggle.addSign(sign1, sign2);
-            enemy_toggle.coins = 1;
+            enemy.addSign(sign1, sign2);
+            enemy.coins = 1;
 
         }
         else if (level == 5)
@@ -399,9 +399,9 @@ public class GameManager : MonoBehaviour {
             sign2 = (GameObject)list1[Random.Range(0, list1.Count)];
             list1.Remove(sign2);
 
-            enemy_toggle.addSign(sign1, sign2);
-            enemy_toggle.coins = 2;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.7f;
+            enemy.addSign(sign1, sign2);
+            enemy.coins = 2;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.7f;
 
         }
 
@@ -414,8 +414,8 @@ public class GameManager : MonoBehaviour {
             sign2 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign2);
 
-            enemy_toggle.addSign(sign1, sign2);
-            enemy_toggle.coins = 2;
+            enemy.addSign(sign1, sign2);
+            enemy.coins = 2;
 
         }
         else if (level == 7)
@@ -427,9 +427,9 @@ public class GameManager : MonoBehaviour {
             sign2 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign2);
 
-            enemy_toggle.addSign(sign1, sign2);
-            enemy_toggle.coins = 2;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.7f;
+            enemy.addSign(sign1, sign2);
+            enemy.coins = 2;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.7f;
 
         }
         else if (level == 8)
@@ -441,8 +441,8 @@ public class GameManager : MonoBehaviour {
             sign2 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign2);
 
-            enemy_toggle.addSign(sign1, sign2);
-            enemy_toggle.coins = 2;
+            enemy.addSign(sign1, sign2);
+            enemy.coins = 2;
 
         }
         else if (level == 9)
@@ -454,9 +454,9 @@ public class GameManager : MonoBehaviour {
             sign2 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign2);
 
-            enemy_toggle.addSign(sign1, sign2);
-            enemy_toggle.coins = 2;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.7f;
+            enemy.addSign(sign1, sign2);
+            enemy.coins = 2;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.7f;
 
         }
         else if (level == 10)
@@ -471,9 +471,9 @@ public class GameManager : MonoBehaviour {
             sign3 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign3);
 
-            enemy_toggle.addSign(sign1, sign2, sign3);
-            enemy_toggle.coins = 3;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.1f;
+            enemy.addSign(sign1, sign2, sign3);
+            enemy.coins = 3;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.1f;
         }
         else if (level == 11)
         {
@@ -485,9 +485,9 @@ public class GameManager : MonoBehaviour {
             sign3 = (GameObject)list1[Random.Range(0, list1.Count)];
             list1.Remove(sign3);
 
-            enemy_toggle.addSign(sign1, sign2, sign3);
-            enemy_toggle.coins = 3;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.9f;
+            enemy.addSign(sign1, sign2, sign3);
+            enemy.coins = 3;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.9f;
 
         }
         else if (level == 12)
@@ -500,8 +500,8 @@ public class GameManager : MonoBehaviour {
             sign3 = (GameObject)list2[Random.Range(0, list2.Count)];
             list2.Remove(sign3);
 
-            enemy_toggle.addSign(sign1, sign2, sign3);
-            enemy_toggle.coins = 3;
+            enemy.addSign(sign1, sign2, sign3);
+            enemy.coins = 3;
 
         }
         else if (level == 13)
@@ -514,8 +514,8 @@ public class GameManager : MonoBehaviour {
             sign3 = (GameObject)list3[Random.Range(0, list3.Count)];
             list3.Remove(sign3);
 
-            enemy_toggle.addSign(sign1, sign2, sign3);
-            enemy_toggle.coins = 3;
+            enemy.addSign(sign1, sign2, sign3);
+            enemy.coins = 3;
 
         }
         else if (level == 14)
@@ -528,8 +528,8 @@ public class GameManager : MonoBehaviour {
             sign3 = (GameObject)list3[Random.Range(0, list3.Count)];
             list3.Remove(sign3);
 
-            enemy_toggle.addSign(sign1, sign2, sign3);
-            enemy_toggle.coins = 3;
+            enemy.addSign(sign1, sign2, sign3);
+            enemy.coins = 3;
 
         }
         else if (level == 15)
@@ -542,16 +542,16 @@ public class GameManager : MonoBehaviour {
             sign3 = (GameObject)list3[Random.Range(0, list3.Count)];
             list3.Remove(sign3);
 
-            enemy_toggle.addSign(sign1, sign2, sign3);
-            enemy_toggle.coins = 3;
-            enemy_toggle.GetComponent<Walk>().patrolSpeed = 1.7f;
+            enemy.addSign(sign1, sign2, sign3);
+            enemy.coins = 3;
+            enemy.GetComponent<Walk>().patrolSpeed = 1.7f;
 
         }
         // Points is set to the level, so a level 0 enemy has 0 points; AddPoint still adds exactly
         // one per kill.
-        enemy_toggle.points = level;
-        enemy_toggle.setGameManager(this);
-        enemies.Add(enemy_toggle);
+        enemy.points = level;
+        enemy.setGameManager(this);
+        enemies.Add(enemy);
 
         if (sign1 != null)
         {
@@ -707,16 +707,16 @@ public class GameManager : MonoBehaviour {
 
         if (sign != null)
         {
-            foreach (Enemy_TOG enemy_toggle in enemies)
+            foreach (Enemy_TOG enemy in enemies)
             {
                 // One gesture can hit every enemy that carries that type, one sign each.
-                if (enemy_toggle.useSign(sign))
+                if (enemy.useSign(sign))
                 {
                     int randomDamageIndex = Random.Range(0, damagePrefabs.Length);
-                    GameObject attackObject = Instantiate(damagePrefabs[randomDamageIndex], enemy_toggle.transform.position, Quaternion.identity);
+                    GameObject attackObject = Instantiate(damagePrefabs[randomDamageIndex], enemy.transform.position, Quaternion.identity);
 
                     EffectSettings effectSettings = attackObject.GetComponentInChildren<EffectSettings>();
-                    effectSettings.Target = enemy_toggle.gameObject;
+                    effectSettings.Target = enemy.gameObject;
 
                     numHits++;
                     cameraShake.ShakeSoft(0.05f);

@@ -26,15 +26,15 @@ public class ItemsManager : MonoBehaviour
     /// </summary>
     private void Init()
     {
-        string retr = PlayerPrefs.GetString("StoreItems");
+        string storeItemsStr = PlayerPrefs.GetString("StoreItems");
 
-        if ((retr == null) || (retr == string.Empty))
+        if ((storeItemsStr == null) || (storeItemsStr == string.Empty))
         {
             storeItemsJSONArray = new JSONObject(JSONObject.Type.ARRAY);
         }
         else
         {
-            storeItemsJSONArray = new JSONObject(retr);
+            storeItemsJSONArray = new JSONObject(storeItemsStr);
         }
     }
 
