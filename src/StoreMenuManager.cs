@@ -11,9 +11,9 @@ public class StoreMenuManager : MonoBehaviour
     {
         // Time.timeScale carries across scenes, so it is set back to normal speed here.
         Time.timeScale = 1;
-        if (PlayerPrefs.HasKey("coins"))
+        if (PlayerPrefs.HasKey(GameStatusSystem.COINS))
         {
-            coinText.text = "" + PlayerPrefs.GetInt("coins");
+            coinText.text = "" + PlayerPrefs.GetInt(GameStatusSystem.COINS);
         }
         else
         {
